@@ -28,7 +28,7 @@ public abstract class GameTest : IDisposable {
 		foreach (Type t in typeof(showmanager).Assembly.GetTypes())
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
 				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-		PlayerPrefs.path = PlayerPrefs.path;
+		PlayerPrefs.path = PlayerPrefs.path;	// read the file afresh, as a new process would
 		UnityEngine.Random.seed = 1;
 		Player.Start(scene, width, height);
 	}

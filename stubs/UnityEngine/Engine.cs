@@ -15,7 +15,7 @@ namespace UnityEngine
 		public const float deltaTime = 1f / 60;
 		public static TextWriter Out = Console.Out;
 		public static int screenWidth = 640, screenHeight = 960;
-		public static double time;
+		internal static double time;
 		public static bool quitRequested;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static bool loading;
