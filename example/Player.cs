@@ -73,8 +73,10 @@ public static class Player {
 		case "quit": Engine.quitRequested = true; return;
 		default: Engine.Out.WriteLine("unknown command: " + words[0]); return;
 		}
-		foreach (GameObject g in Engine.Live())
-			if (!before.TryGetValue(g, out string was) || was != Describe(g, false)) Engine.Out.WriteLine("  " + Describe(g, false));
+		foreach (GameObject g in Engine.Live()) {
+			string now = Describe(g, false);
+			if (!before.TryGetValue(g, out string was) || was != now) Engine.Out.WriteLine("  " + now);
+		}
 		foreach (GameObject g in before.Keys.Where(g => g == null)) Engine.Out.WriteLine("  " + g.name + " destroyed");
 	}
 

@@ -2,7 +2,6 @@
 // Collider, BoxCollider, Renderer, Texture2D, GUI): a plain replacement written for this project.
 // Nothing is drawn or heard: audio prints what it plays, at what volume.
 using System.IO;
-using System.Linq;
 using StbImageSharp;
 using StbImageWriteSharp;
 
@@ -13,7 +12,11 @@ namespace UnityEngine
 	{
 		public static Camera main
 		{
-			get { return Engine.Live().Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
+			get
+			{
+				GameObject tagged = GameObject.FindGameObjectWithTag("MainCamera");
+				return tagged == null ? null : tagged.GetComponent<Camera>();
+			}
 		}
 		public float pixelWidth { get { return Engine.screenWidth; } }
 		public float pixelHeight { get { return Engine.screenHeight; } }

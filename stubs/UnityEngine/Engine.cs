@@ -52,8 +52,7 @@ namespace UnityEngine
 			loading = true;
 			try { scenes[index].build(); } finally { loading = false; }
 			foreach (GameObject g in objects.Skip(first).ToList())
-				if (g.activeInHierarchy)
-					foreach (Behaviour b in g.components.OfType<Behaviour>().ToList()) if (g.activeInHierarchy) Wake(b);
+				foreach (Behaviour b in g.components.OfType<Behaviour>().ToList()) if (g.activeInHierarchy) Wake(b);
 		}
 
 		internal static void RequestLoad(int index) { pendingLevel = index; }
