@@ -60,7 +60,7 @@ public static class Player {
 		case "key": Engine.Key(Enum.Parse<KeyCode>(words[1], true)); break;
 		case "wait": Engine.Run(double.Parse(words[1])); break;
 		case "show":
-			foreach (GameObject g in Engine.Live().Where(g => words.Length == 1 || g.name == words[1])) Engine.Out.WriteLine(Describe(g, true));
+			foreach (GameObject g in Engine.Live().Where(g => words.Length == 1 || g.name == string.Join(" ", words.Skip(1)))) Engine.Out.WriteLine(Describe(g, true));
 			return;
 		case "config":
 			((EasySDK)UnityEngine.Object.FindObjectOfType(typeof(EasySDK))).CYVETOSdkConfig(words[1]);
@@ -94,7 +94,7 @@ public static class Player {
 			Engine.Out.WriteLine("no active object takes " + parts[0]);
 	}
 
-	/// <summary>Name, active, position (and rotation), sprite and alpha, collider, audio.</summary>
+	/// <summary>Name, active, position (and rotation), sprite and alpha, collider, audio, camera fit.</summary>
 	public static string Describe(GameObject g, bool rotation){
 		StringBuilder s = new StringBuilder(g.name + (g.activeInHierarchy ? " active " : " inactive ") + g.transform.position);
 		if (rotation && g.transform.eulerAngles.z != 0) s.Append(" rotation " + g.transform.eulerAngles.z);
@@ -104,6 +104,8 @@ public static class Player {
 		if (collider != null) s.Append(collider.enabled ? " collider on" : " collider off");
 		AudioSource audio = g.GetComponent<AudioSource>();
 		if (audio != null) s.Append(" audio " + (audio.clip != null ? audio.clip.name : "none") + " volume " + audio.volume + (audio.isPlaying ? " playing" : " stopped"));
+		tk2dCamera camera = g.GetComponent<tk2dCamera>();
+		if (camera != null) s.Append(" fit " + camera.resolutionOverride[0].autoScaleMode);
 		return s.ToString();
 	}
 }
