@@ -60,7 +60,8 @@ public static class Player {
 		case "key": Engine.Key(Enum.Parse<KeyCode>(words[1], true)); break;
 		case "wait": Engine.Run(double.Parse(words[1])); break;
 		case "show":
-			foreach (GameObject g in Engine.Live().Where(g => words.Length == 1 || g.name == string.Join(" ", words.Skip(1)))) Engine.Out.WriteLine(Describe(g, true));
+			string shown = string.Join(" ", words.Skip(1));
+			foreach (GameObject g in Engine.Live().Where(g => shown == "" || g.name == shown)) Engine.Out.WriteLine(Describe(g, true));
 			return;
 		case "config":
 			((EasySDK)UnityEngine.Object.FindObjectOfType(typeof(EasySDK))).CYVETOSdkConfig(words[1]);
@@ -84,8 +85,8 @@ public static class Player {
 	static void Press(string message){
 		string[] parts = message.Split(':', 2);
 		if (buttons.TryGetValue(parts[0], out string name)) {
-			GameObject button = Engine.Live().FirstOrDefault(g => g.name == name);
-			if (button == null || !button.activeInHierarchy || !button.GetComponent<Collider>().enabled) {
+			GameObject button = GameObject.Find(name);
+			if (button == null || !button.GetComponent<Collider>().enabled) {
 				Engine.Out.WriteLine(name + " takes no presses");
 				return;
 			}
