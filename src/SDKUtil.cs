@@ -80,8 +80,9 @@ public class SDKUtil
 			string copyPath=Application.dataPath + "/Plugins/Android/assets/shareimg.jpg";
 			// FileMode.Create overwrites any earlier image. EncodeToPNG needs a texture marked
 			// readable.
+			byte[] png=shareimg.EncodeToPNG ();
 			BinaryWriter bf=new BinaryWriter(new FileStream(copyPath, FileMode.Create));
-			bf.Write (shareimg.EncodeToPNG ());
+			bf.Write (png);
 			bf.Flush();
 			bf.Close();
 			Debug.Log ("commit succuss");
