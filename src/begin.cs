@@ -42,7 +42,7 @@ public class begin : MonoBehaviour {
 	}
 	void ChangeBlackbord()
 	{
-		iTween.ValueTo(blackbg,iTween.Hash("from",0,"to",1,"time",0.5f,"onupdate","OnUpdateTween","onupdatetarget",gameObject));;
+		iTween.ValueTo(blackbg,iTween.Hash("from",0,"to",1,"time",0.5f,"onupdate","OnUpdateTween","onupdatetarget",gameObject));
 		StartCoroutine("ChangeBack");
 		Debug.Log ("zhixin");
 	}
@@ -53,7 +53,7 @@ public class begin : MonoBehaviour {
 	IEnumerator ChangeBack(){
 		startbtnpic.GetComponent<tk2dSlicedSprite>().SetSprite("xs_ks");
 		yield return new WaitForSeconds(0.08f);
-		iTween.ValueTo(blackbg,iTween.Hash("from",1,"to",0,"time",0.5f,"onupdate","OnUpdateTween","onupdatetarget",gameObject));;
+		iTween.ValueTo(blackbg,iTween.Hash("from",1,"to",0,"time",0.5f,"onupdate","OnUpdateTween","onupdatetarget",gameObject));
 		yield return new WaitForSeconds(0.1f);
 		gameObject.SetActive (false);
 		blackbg.SetActive(false);
