@@ -42,7 +42,7 @@ public class EasySDK : MonoBehaviour {
 		get {
 			if(instance == null)
 			{
-				instance = (EasySDK)FindObjectOfType(typeof(EasySDK)) as EasySDK;
+				instance = FindObjectOfType(typeof(EasySDK)) as EasySDK;
 				if(instance == null)
 				{
 					GameObject container=new GameObject("EasySDK");
