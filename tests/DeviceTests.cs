@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9, 10, 12-17 and 20: sound, music, screen fit, back key, blink and spin, share, the Demo scene, purchase, the settings store.</summary>
+/// <summary>Sound, music, screen fit, back key, blink and spin, share, the Demo scene, purchase, the settings store.</summary>
 public class DeviceTests : GameTest {
 	static AudioSource Audio(string name){
 		return Obj(name).GetComponent<AudioSource>();

@@ -4,7 +4,7 @@ using System.Xml;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 18 and 19: the editor's SDK config and channel, on a copy of the data files.</summary>
+/// <summary>The editor's SDK config and channel, on a copy of the data files.</summary>
 public class EditorTests : GameTest {
 	public EditorTests(){
 		foreach (string file in Directory.GetFiles(src, "*", SearchOption.AllDirectories).Where(f => f.Contains("/Plugins/") || f.Contains("/Textures/"))) {

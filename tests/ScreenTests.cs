@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-8 and 11: the start screen, the closet and its categories, items, confirm, replay, settings, dialogue box.</summary>
+/// <summary>The start screen, the closet and its categories, items, confirm, replay, settings, dialogue box.</summary>
 public class ScreenTests : GameTest {
 	[Fact]
 	public void StartShowsTheGameWithTheDefaultOutfit(){
