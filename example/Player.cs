@@ -64,7 +64,7 @@ public static class Player {
 			foreach (GameObject g in Engine.Live().Where(g => shown == "" || g.name == shown)) Engine.Out.WriteLine(Describe(g, true));
 			return;
 		case "config":
-			((EasySDK)UnityEngine.Object.FindObjectOfType(typeof(EasySDK))).CYVETOSdkConfig(words[1]);
+			EasySDK.Instance.CYVETOSdkConfig(words[1]);
 			Engine.Out.WriteLine("config " + words[1] + " written under " + Application.dataPath + "/Plugins");
 			return;
 		case "channel":
